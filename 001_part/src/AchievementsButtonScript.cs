@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Diagnostics;
+using Debug = UnityEngine.Debug;
 
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The main menu's button to the premium version.
+/// </summary>
+public class GetPremiumButtonScript : MonoBehaviour {
+}

@@ -1,0 +1,33 @@
+// Stand-in for Unity's Social API (Social, SocialPlatforms.ISocialPlatform and ILocalUser): the
+// members the game's scripts call, handed on to the active platform.
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine.SocialPlatforms {
+	public interface ILocalUser {
+		bool authenticated { get; }
+		void Authenticate(Action<bool> callback);
+	}
+
+	public interface ISocialPlatform {
+		ILocalUser localUser { get; }
+		void ReportProgress(string achievementID, double progress, Action<bool> callback);
+		void ReportScore(long score, string board, Action<bool> callback);
+		void ShowAchievementsUI();
+	}
+}
+
+namespace UnityEngine {
+	public static class Social {
+		public static ISocialPlatform Active;
+		public static ILocalUser localUser { get { return Active.localUser; } }
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) {
+			Active.ReportProgress(achievementID, progress, callback);
+		}
+
+		public static void ReportScore(long score, string board, Action<bool> callback) {
+			Active.ReportScore(score, board, callback);
+		}
+	}
+}

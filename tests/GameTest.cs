@@ -1,0 +1,39 @@
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics, as Unity scripts do: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from an empty scene, fresh settings and fresh stand-ins.
+public abstract class GameTest {
+	protected GameTest() {
+		Host.reset();
+		PlayerPrefs.DeleteAll();
+		PlayGamesPlatform.Instance = new PlayGamesPlatform();
+		Social.Active = null;
+		Chartboost.CBBinding.destroy();
+		if (AppLovin.HasPreloadedInterstitial()) AppLovin.ShowInterstitial();
+		FB.error = FB.score = null;
+		AdRotator.i = null;
+		GameSettingsScript.touchMode = GameSettingsScript.demoMode = false;
+		SystemInfo.deviceModel = "";
+	}
+
+	protected static GameObject add(string name, float x = 0, float y = 0) {
+		GameObject o = new GameObject(name);
+		o.transform.position = new Vector3(x, y, 0);
+		return o;
+	}
+
+	protected static PlayGamesPlatform signIn(bool accepts = true) {
+		PlayGamesPlatform.Activate();
+		PlayGamesPlatform.Instance.playerAccepts = accepts;
+		Social.localUser.Authenticate(success => {});
+		return PlayGamesPlatform.Instance;
+	}
+
+	protected static void frames(int count) {
+		for (int i = 0; i < count; i++) Host.frame();
+	}
+}
