@@ -18,6 +18,37 @@ public abstract class GameTest {
 		AdRotator.i = null;
 		GameSettingsScript.touchMode = GameSettingsScript.demoMode = false;
 		SystemInfo.deviceModel = "";
+		LocalWeb.none();
+	}
+
+	// the main menu's objects as its scene holds them
+	protected static AAMainMenuActivityScript menu() {
+		add("GetPremiumButton").AddComponent<GetPremiumButtonScript>();
+		GameObject o = add("MainMenu");
+		o.AddComponent<AudioSource>();
+		AAMainMenuActivityScript script = o.AddComponent<AAMainMenuActivityScript>();
+		script.getPremiumGroup = add("GetPremiumGroup");
+		script.getPremiumGroup.SetActive(false);
+		return script;
+	}
+
+	// the persistent ad object
+	protected static AdRotator ads() {
+		GameObject o = add("AdRotator");
+		AdRotator rotator = o.AddComponent<AdRotator>();
+		o.AddComponent<ChartBoostScript>();
+		return rotator;
+	}
+
+	protected static GameObject hidden(string name) {
+		GameObject o = add(name);
+		o.SetActive(false);
+		return o;
+	}
+
+	protected static void escape() {
+		Input.keyDown = KeyCode.Escape;
+		Host.frame();
 	}
 
 	protected static GameObject add(string name, float x = 0, float y = 0) {

@@ -372,7 +372,7 @@ public class AchievementsButtonScript : MonoBehaviour {
 	
 	public static bool IsConnected(string hostedURL="http://www.google.com" ) 
 	{			
-		// Only IOException is caught here; other exceptions from the request reach the caller.
+		// An unreachable host or an error status (WebException) answers false too.
 		try
 		{ 
 			string HtmlText = GetHtmlFromUri(hostedURL); 
@@ -386,6 +386,10 @@ public class AchievementsButtonScript : MonoBehaviour {
 		catch(IOException ) 
 		{ 
 			return false; 
+		}
+		catch(WebException)
+		{
+			return false;
 		}
 	}
 	

@@ -18,9 +18,9 @@ public class BrowserCommunicationJS : MonoBehaviour
 	}
 
     /// <summary>
-    /// The body is empty, so calling this hook has no effect.
+    /// The page calls this when its ad ends: the pending action resumes.
     /// </summary>
     public void callRestartGameAfterTheAd (){
-		
+		AdRotator.i.restartGameAfterTheAd();
 	}
 }
