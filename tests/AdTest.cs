@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -165,12 +163,7 @@ public class AdTest : GameTest {
 		Assert.True(Chartboost.CBBinding.initialized);
 		Assert.True(Chartboost.CBBinding.hasCachedInterstitial());
 		Assert.True(Chartboost.CBBinding.hasCachedMoreApps());
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		Host.send("OnApplicationPause", true);
-		Console.SetOut(console);
-		Assert.Contains("[chartboost] paused True", output.ToString());
+		Assert.Contains("[chartboost] paused True", output(() => Host.send("OnApplicationPause", true)));
 
 		AppLovin.ShowInterstitial();
 		frames(1);

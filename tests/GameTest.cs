@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -62,6 +64,19 @@ public abstract class GameTest {
 		PlayGamesPlatform.Instance.playerAccepts = accepts;
 		Social.localUser.Authenticate(success => {});
 		return PlayGamesPlatform.Instance;
+	}
+
+	// what the game and the stand-ins print while the action runs
+	protected static string output(Action action) {
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try {
+			action();
+		} finally {
+			Console.SetOut(console);
+		}
+		return output.ToString();
 	}
 
 	protected static void frames(int count) {

@@ -113,6 +113,7 @@ namespace UnityEngine {
 			Time.time = 0;
 			Time.timeScale = 1;
 			Application.hasQuit = false;
+			Application.loadedLevel = -1;
 			AudioListener.pause = false;
 		}
 	}
