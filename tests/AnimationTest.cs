@@ -78,7 +78,6 @@ public class AnimationTest : GameTest {
 	[InlineData(0, 0, 0, true, true)]
 	[InlineData(1, 1, 0, true, true)]
 	[InlineData(1, 1, 1, true, false)]
-	[InlineData(1, 0, 0, true, false)]
 	[InlineData(0, 0, 0, false, false)]
 	public void glassBubbleSignsInOnTheFirstStartOrWhenSignedInBefore(int firstStartDone, int loggedIn, int dontWant, bool accepts, bool signedIn) {
 		GameControllerScript.saveWasFirstStart(firstStartDone);

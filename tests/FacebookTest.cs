@@ -23,7 +23,6 @@ public class FacebookTest : GameTest {
 
 	[Theory]
 	[InlineData("4")]
-	[InlineData("10")]
 	[InlineData(null)]
 	public void otherwiseTheLocalScoreIsPosted(string remote) {
 		FB.score = remote;

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace Chartboost {
 	public static class CBManager {
-		public enum CBImpressionError { Internal, NoAdFound }
+		public enum CBImpressionError { Internal }
 
 		public static Action<string, CBImpressionError> didFailToLoadInterstitialEvent;
 		public static Action<string> didCloseInterstitialEvent;

@@ -30,10 +30,7 @@ namespace UnityEngine {
 		public Ray ScreenPointToRay(Vector3 p) {
 			Vector3 c = transform.position;
 			float unit = 2 * orthographicSize / Screen.height;
-			return new Ray {
-				origin = new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z),
-				direction = new Vector3(0, 0, 1)
-			};
+			return new Ray { origin = new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z) };
 		}
 	}
 
