@@ -65,7 +65,7 @@ public class AnimationTest : GameTest {
 		seconds(1.9f);
 		Assert.False(script.audio.isPlaying);
 		seconds(0.2f);
-		Assert.Contains(script.audio.clip.name, new[] { "pop2", "pop3", "pop4" });
+		Assert.Contains(script.audio.clip.name, new[] { "pop1", "pop2", "pop3", "pop4" });
 		Assert.Empty(PlayGamesPlatform.Instance.reports);
 		seconds(1);
 		near(new Vector3(0.7f, 0.7f, 0.7f), script.transform.localScale);

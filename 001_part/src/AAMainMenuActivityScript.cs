@@ -40,7 +40,7 @@ public class AAMainMenuActivityScript : MonoBehaviour {
 		isSoundOn = GameControllerScript.isSoundOn();
 		
 		if(!GetComponent<AudioSource>().isPlaying) {
-			if (isSoundOn) GetComponent<AudioSource>().Play ();
+			if (isSoundOn && !isLoadingOn) GetComponent<AudioSource>().Play ();
 		} else {
 			if (!isSoundOn) GetComponent<AudioSource>().Stop ();
 		}

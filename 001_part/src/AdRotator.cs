@@ -34,7 +34,7 @@ public class AdRotator : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// fibonacci(10) gives 0,1,1,2,3,5,8,13,21,34. With adCounter 3, the first gap is 2
-		// minutes; after resetAdCountersOnPlay, gaps run 1,1,2,3,5 minutes.
+		// minutes; after resetAdCountersOnPlay, gaps run 1,1,2,3,5 minutes, up to 34 and then stay there.
 		fib = fibonacci(10);
 		foreach(int n in fibonacci(10)){
 			Debug.Log("fib: " + n);
@@ -157,7 +157,7 @@ public class AdRotator : MonoBehaviour {
 		if(Time.time >= fib[adCounter] * 60 + lastAdShownTime)
 		{
 			lastAdShownTime = Time.time;
-			adCounter++;
+			if(adCounter < fib.Length - 1) adCounter++;
 			Debug.Log("AdRotator IS TIME TRUE");
 			return true;
 		}

@@ -344,9 +344,9 @@ public class AnimationGlassBubbleScript : MonoBehaviour {
 	{
 		if(GameControllerScript.isSoundOn())
 		{
-			// Range with int arguments excludes the upper bound, so rnd is 1, 2 or 3 and selects
-			// audioPop2 to audioPop4.
-			int rnd = UnityEngine.Random.Range(1, 4);
+			// Range with int arguments excludes the upper bound, so rnd is 0 to 3 and selects
+			// audioPop1 to audioPop4.
+			int rnd = UnityEngine.Random.Range(0, 4);
 			AudioClip currentAudio = audioPop1;
 			
 			if(rnd == 0)
