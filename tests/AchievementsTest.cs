@@ -6,10 +6,10 @@ public class AchievementsTest : GameTest {
 	// save, was, reported id, progress, written when signed out
 	static readonly object[][] pairs = {
 		new object[] { (Action<int>)Achievements.saveSecretLevelNyanCatUnlocked, (Func<bool>)Achievements.wasSecretLevelNyanCatUnlocked, Achievements.A_SL_NYAN_CAT_HIGH_ID, 0, true },
-		new object[] { (Action<int>)Achievements.saveSecretLevelNyacCatHeightPassed, (Func<bool>)Achievements.wasSecretLevelNyanCatHeightPassed, Achievements.A_SL_NYAN_CAT_HIGH_ID, 100, true },
-		new object[] { (Action<int>)Achievements.saveSecretLevelNyacCatLongtPassed, (Func<bool>)Achievements.wasSecretLevelNyanCatLongPassed, Achievements.A_SL_NYAN_CAT_LONG_ID, 100, true },
-		new object[] { (Action<int>)Achievements.saveSecretLevelTimeWarpUnlocked, (Func<bool>)Achievements.wasSecretLevelTimeWarpUnlocked, Achievements.A_SL_INFNITE_TW_ID, 0, false },
-		new object[] { (Action<int>)Achievements.saveSecretLevelTimeWarpPassed, (Func<bool>)Achievements.wasSecretLevelTimeWarpPassed, Achievements.A_SL_INFNITE_TW_ID, 100, true },
+		new object[] { (Action<int>)Achievements.saveSecretLevelNyanCatHeightPassed, (Func<bool>)Achievements.wasSecretLevelNyanCatHeightPassed, Achievements.A_SL_NYAN_CAT_HIGH_ID, 100, true },
+		new object[] { (Action<int>)Achievements.saveSecretLevelNyanCatLongPassed, (Func<bool>)Achievements.wasSecretLevelNyanCatLongPassed, Achievements.A_SL_NYAN_CAT_LONG_ID, 100, true },
+		new object[] { (Action<int>)Achievements.saveSecretLevelTimeWarpUnlocked, (Func<bool>)Achievements.wasSecretLevelTimeWarpUnlocked, Achievements.A_SL_INFINITE_TW_ID, 0, false },
+		new object[] { (Action<int>)Achievements.saveSecretLevelTimeWarpPassed, (Func<bool>)Achievements.wasSecretLevelTimeWarpPassed, Achievements.A_SL_INFINITE_TW_ID, 100, true },
 		new object[] { (Action<int>)Achievements.saveSecretLevelBaloonUnlocked, (Func<bool>)Achievements.wasSecretLevelBaloonUnlocked, Achievements.A_SL_BALOON_ID, 0, false },
 		new object[] { (Action<int>)Achievements.saveSecretLevelBaloonPassed, (Func<bool>)Achievements.wasSecretLevelBaloonPassed, Achievements.A_SL_BALOON_ID, 100, true },
 		new object[] { (Action<int>)Achievements.saveStargazersCassiopeia, (Func<bool>)Achievements.wasStargazersCassiopeia, Achievements.A_SG_CASSIOPEIA_ID, 100, false },

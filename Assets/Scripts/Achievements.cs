@@ -7,13 +7,13 @@ using UnityEngine;
 public class Achievements : MonoBehaviour {
 	//public class constants
 	public static string HS_NORMAL_MODE_ID = "YOUR_LEADERBOARD_ID_NORMAL_MODE";
-	public static string HS_INFINTE_TW_MODE_ID = "YOUR_LEADERBOARD_ID_INFINITE_TW_MODE";
+	public static string HS_INFINITE_TW_MODE_ID = "YOUR_LEADERBOARD_ID_INFINITE_TW_MODE";
 	public static string HS_NO_PODLOGA_ID = "YOUR_LEADERBOARD_ID_NO_PODLOGA";
 	public static string HS_YELLOW_RIDER_ID = "YOUR_LEADERBOARD_ID_YELLOW_RIDER";
 	public static string A_SL_NYAN_CAT_HIGH_ID = "YOUR_ACHIEVEMENT_ID_NYAN_CAT_HIGH";
 	public static string A_SL_NYAN_CAT_LONG_ID = "YOUR_ACHIEVEMENT_ID_NYAN_CAT_LONG";
 	public static string A_SL_BALOON_ID = "YOUR_ACHIEVEMENT_ID_BALOON";
-	public static string A_SL_INFNITE_TW_ID = "YOUR_ACHIEVEMENT_ID_INFINITE_TW";
+	public static string A_SL_INFINITE_TW_ID = "YOUR_ACHIEVEMENT_ID_INFINITE_TW";
 	public static string A_SL_YELLOW_RIDER_ID = "YOUR_ACHIEVEMENT_ID_YELLOW_RIDER";
 	public static string A_SL_NO_PODLOGA_ID = "YOUR_ACHIEVEMENT_ID_NO_PODLOGA";
 	public static string A_SG_CASSIOPEIA_ID = "YOUR_ACHIEVEMENT_ID_CASSIOPEIA";
@@ -55,7 +55,7 @@ public class Achievements : MonoBehaviour {
 		}
 	}
 	// save the achievement nyan cat heigh pass
-	public static void saveSecretLevelNyacCatHeightPassed(int full) {
+	public static void saveSecretLevelNyanCatHeightPassed(int full) {
 		// if authenticated save the great achievement
 		if(((GooglePlayGames.PlayGamesPlatform)Social.Active).IsAuthenticated ()) {	
 			// save achievement
@@ -88,7 +88,7 @@ public class Achievements : MonoBehaviour {
 		}
 	}
 	// save the achievement nyan cat long pass
-	public static void saveSecretLevelNyacCatLongtPassed(int full) {
+	public static void saveSecretLevelNyanCatLongPassed(int full) {
 		// if authenticated save the great achievement
 		if(((GooglePlayGames.PlayGamesPlatform)Social.Active).IsAuthenticated ()) {	
 			// save achievement
@@ -121,7 +121,7 @@ public class Achievements : MonoBehaviour {
 		// if logged in the google account save this achievement
 		if(((GooglePlayGames.PlayGamesPlatform)Social.Active).IsAuthenticated ()) {
 			//save achievement
-			Social.ReportProgress(A_SL_INFNITE_TW_ID, 0.0f, (bool success) => {
+			Social.ReportProgress(A_SL_INFINITE_TW_ID, 0.0f, (bool success) => {
 				// Unlike the nyan cat unlock, this flag is written only when signed in and the
 				// report succeeds. A signed-out player never gets it locally.
 				if(success) {
@@ -151,7 +151,7 @@ public class Achievements : MonoBehaviour {
 		// if signed in, save achievement
 		if(((GooglePlayGames.PlayGamesPlatform)Social.Active).IsAuthenticated ()) {
 			// save achievement
-			Social.ReportProgress(A_SL_INFNITE_TW_ID, 100.0f, (bool success) => {
+			Social.ReportProgress(A_SL_INFINITE_TW_ID, 100.0f, (bool success) => {
 				// The callback runs when the service answers, not before this method returns.
 				// Reading the flag right after the call may still give false.
 				if(success) {

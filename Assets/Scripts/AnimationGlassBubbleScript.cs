@@ -225,11 +225,11 @@ public class AnimationGlassBubbleScript : MonoBehaviour {
 			Social.ReportScore(scoreNormal, Achievements.HS_NORMAL_MODE_ID, (bool success) => {});
 		}
 		
-		int scoreNoPodlaga = GameControllerScript.getNoPodlogaHS();
+		int scoreNoPodloga = GameControllerScript.getNoPodlogaHS();
 		
-		if(scoreNoPodlaga > 0)
+		if(scoreNoPodloga > 0)
 		{
-			Social.ReportScore(scoreNoPodlaga, Achievements.HS_NO_PODLOGA_ID, (bool success) => {});
+			Social.ReportScore(scoreNoPodloga, Achievements.HS_NO_PODLOGA_ID, (bool success) => {});
 		}
 
 		int scoreYellowRider = GameControllerScript.getYellowRiderHS();
@@ -243,7 +243,7 @@ public class AnimationGlassBubbleScript : MonoBehaviour {
 
 		if(scoreInfiniteTW > 0)
 		{
-			Social.ReportScore(scoreInfiniteTW, Achievements.HS_INFINTE_TW_MODE_ID, (bool success) => {});
+			Social.ReportScore(scoreInfiniteTW, Achievements.HS_INFINITE_TW_MODE_ID, (bool success) => {});
 		}
 	}
 
@@ -256,11 +256,11 @@ public class AnimationGlassBubbleScript : MonoBehaviour {
 			Social.ReportScore(scoreNormal, Achievements.HS_NORMAL_MODE_ID, (bool success) => {});
 		}
 		
-		int scoreNoPodlaga = GameControllerScript.getNoPodlogaHS();
+		int scoreNoPodloga = GameControllerScript.getNoPodlogaHS();
 		
-		if(scoreNoPodlaga > 0)
+		if(scoreNoPodloga > 0)
 		{
-			Social.ReportScore(scoreNoPodlaga, Achievements.HS_NO_PODLOGA_ID, (bool success) => {});
+			Social.ReportScore(scoreNoPodloga, Achievements.HS_NO_PODLOGA_ID, (bool success) => {});
 		}
 		
 		int scoreYellowRider = GameControllerScript.getYellowRiderHS();
@@ -274,7 +274,7 @@ public class AnimationGlassBubbleScript : MonoBehaviour {
 
 		if(scoreInfiniteTW > 0)
 		{
-			Social.ReportScore(scoreInfiniteTW, Achievements.HS_INFINTE_TW_MODE_ID, (bool success) => {});
+			Social.ReportScore(scoreInfiniteTW, Achievements.HS_INFINITE_TW_MODE_ID, (bool success) => {});
 		}
 	}
 

@@ -37,8 +37,8 @@ public class CameraScript : MonoBehaviour {
 
 	void LateUpdate () 
 	{ 
-		bool tralsteOn = checkZoomAndTranslate();
-		if(tralsteOn){
+		bool translateOn = checkZoomAndTranslate();
+		if(translateOn){
 			// Leads the ball by one fixed physics step of horizontal velocity. The x is clamped to
 			// the range from minimum (0 unless set elsewhere) to maximum.
 			transform.position = new UnityEngine.Vector3(UnityEngine.Mathf.Clamp(hubble.position.x + hubble.rigidbody2D.velocity.x * UnityEngine.Time.fixedDeltaTime, minimum, maximum), transform.position.y, transform.position.z);
@@ -50,7 +50,7 @@ public class CameraScript : MonoBehaviour {
 	/// has already set the position or the zoom.
 	/// </summary>
 	private bool checkZoomAndTranslate(){
-		bool tralste = true;
+		bool translate = true;
 		Vector3 hub = camera.WorldToScreenPoint(hubble.position);
 		// Height above the floor's starting y, less the floor box height, the ball diameter and a
 		// margin of 2.
@@ -61,7 +61,7 @@ public class CameraScript : MonoBehaviour {
 		// Zoom out only while it is still rising.
 		if(wysCam >= camera.orthographicSize*2f * 0.95f){
 			if(hubble.rigidbody2D.velocity.y > 0){
-				tralste = false;
+				translate = false;
 
 				float currOrto = Camera.main.orthographicSize;
 				// proc above 1 grows the size. Example: size 5, proc 1.2 and dt 0.02 give 5 + 0.02
@@ -72,15 +72,15 @@ public class CameraScript : MonoBehaviour {
 					transform.position = new Vector3(UnityEngine.Mathf.Clamp(hubble.position.x + hubble.rigidbody2D.velocity.x * UnityEngine.Time.fixedDeltaTime, minimum, maximum),
 					                                 UnityEngine.Mathf.Clamp(transform.position.y + (2*Camera.main.orthographicSize - 2*currOrto)/2f, initCameraY, 100f), transform.position.z);
 				}else{
-					tralste = true;
+					translate = true;
 				}
-				return tralste;
+				return translate;
 			}
 		}
 
 		if(UnityEngine.Mathf.Abs(podlogaVInitY - hubble.transform.position.y) < Camera.main.orthographicSize*2 * 0.95f){
 			proc = UnityEngine.Mathf.Abs(podlogaVInitY - hubble.transform.position.y)/(camera.orthographicSize*2);
-			tralste = false;
+			translate = false;
 
 			float currOrto = Camera.main.orthographicSize;
 			// Folds proc above 1 back below 1 so that scale never exceeds 1 and the zoom only ever
@@ -96,43 +96,43 @@ public class CameraScript : MonoBehaviour {
 				if(newOrto < currOrto){
 					Camera.main.orthographicSize = newOrto;
 				}else{
-					tralste = true;
+					translate = true;
 				}
 			}
-			if(!tralste){
+			if(!translate){
 				if(transform.position.y > initCameraY){
 					transform.position = new Vector3(UnityEngine.Mathf.Clamp(hubble.position.x + hubble.rigidbody2D.velocity.x * UnityEngine.Time.fixedDeltaTime, minimum, maximum),
 					                                 transform.position.y + (2*Camera.main.orthographicSize - 2*currOrto)/2f, transform.position.z);
 				}else{
-					tralste = true;
+					translate = true;
 				}
 			}
 		}
-		return tralste;
+		return translate;
 	}
 	
 	private bool checkZoomAndTranslateOld(){
-		bool tralste = true;
+		bool translate = true;
 		Vector3 hub = camera.WorldToScreenPoint(hubble.position);
 		float wys = UnityEngine.Mathf.Abs(podlogaVInit.y - hub.y);
 		if(wys >= camera.pixelHeight * 0.95f){
 			if(hubble.rigidbody2D.velocity.y >= 0){
-				tralste = false;
+				translate = false;
 				transform.position = new Vector3(UnityEngine.Mathf.Clamp(hubble.position.x, minimum, maximum), transform.position.y + 0.03f , transform.position.z);
 				UnityEngine.Camera.main.orthographicSize = UnityEngine.Mathf.Lerp(Camera.main.orthographicSize, Camera.main.orthographicSize*1.1f, 0.05f);
 			}
 		}
 		if(wys < camera.pixelHeight * 0.95f){
 			if(hubble.rigidbody2D.velocity.y < 0){
-				tralste = false;
+				translate = false;
 				if(camera.orthographicSize > initialZoom)
 					UnityEngine.Camera.main.orthographicSize = UnityEngine.Mathf.Lerp(Camera.main.orthographicSize, Camera.main.orthographicSize*0.9f, 0.05f);
 				if(transform.position.y > initCameraY)
 					transform.position = new Vector3(UnityEngine.Mathf.Clamp(hubble.position.x, minimum, maximum), transform.position.y -0.03f, transform.position.z);
 				else
-					tralste = true;
+					translate = true;
 			}
 		}
-		return tralste;
+		return translate;
 	}
 }
