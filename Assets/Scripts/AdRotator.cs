@@ -296,8 +296,6 @@ public class AdRotator : MonoBehaviour {
 	
 	public static int getNextAd()
 	{
-		int next = PlayerPrefs.GetInt("next_ad", 0);
-
-		return next;
+		return PlayerPrefs.GetInt("next_ad", 0);
 	}
 }

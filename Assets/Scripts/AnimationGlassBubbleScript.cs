@@ -94,9 +94,7 @@ public class AnimationGlassBubbleScript : MonoBehaviour {
 
 	public void updateHighScoresFB()
 	{
-		int toCallScore = GameControllerScript.getHighScore();
-
-		CallFbGetScore(toCallScore);
+		CallFbGetScore(GameControllerScript.getHighScore());
 	}
 
 	private void CallFbGetScore(int score)

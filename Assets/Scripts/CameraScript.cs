@@ -51,7 +51,6 @@ public class CameraScript : MonoBehaviour {
 	/// </summary>
 	private bool checkZoomAndTranslate(){
 		bool translate = true;
-		Vector3 hub = camera.WorldToScreenPoint(hubble.position);
 		// Height above the floor's starting y, less the floor box height, the ball diameter and a
 		// margin of 2.
 		float wys = UnityEngine.Mathf.Abs(podlogaVInitY - hubble.transform.position.y - (podloga.transform.collider2D as BoxCollider2D).size.y - (hubble.transform.collider2D as CircleCollider2D).radius*2f - 2);
